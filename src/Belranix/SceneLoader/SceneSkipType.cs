@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Belranix.SceneLoader
+{
+	public enum SceneSkipType {Button, Instant, InstantComplete, AnyKey}
+}

@@ -1,0 +1,17 @@
+public abstract class CityMenuItem : UnityEngine.MonoBehaviour, IMenuAcceptor
+{
+    public int _textId;
+
+    protected CityIcon cityIcon;
+    
+    public abstract bool allowed { get; }
+
+    public int textId => _textId;
+    
+    private void Awake()
+    {
+        cityIcon = GetComponent<CityIcon>();
+    }
+
+    public abstract void OnButtonPressed();
+}

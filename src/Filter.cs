@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public abstract class Filter : MonoBehaviour, IFilter
+{
+    public abstract bool ItemMatchesConditions(Item item);
+}

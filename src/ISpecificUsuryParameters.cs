@@ -1,0 +1,8 @@
+public interface ISpecificUsuryParameters
+{
+  bool CheckIfIsAppropriateAndSet(TradeProposal _proposal);
+  void LoadPricePanel();
+  void SetAutoSetParameter();
+  void OnAcceptButtonPressed();
+  void OnDeclineButtonPressed();
+}

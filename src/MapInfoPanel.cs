@@ -1,0 +1,16 @@
+public class MapInfoPanel : UnityEngine.MonoBehaviour
+{
+    public PulloutPanel mapCurtain;
+
+    public void Show()
+    {
+        GetComponent<PointPulloutPanel>().Show();
+        mapCurtain.PullOut();
+    }
+
+    public void Hide()
+    {
+        GetComponent<PointPulloutPanel>().Hide();
+        mapCurtain.PuttIn();
+    }
+}

@@ -1,0 +1,67 @@
+public class RoomInfo : MapInfoPanel
+{
+    public UnityEngine.UI.Text cost;
+
+    public UnityEngine.UI.Text dayTax;
+
+    public IntToPic wealth;
+
+    public TextFinder Name;
+
+    public TextFinder buttonText;
+
+    public UnityEngine.UI.Button button;
+    
+    private Room currentRoom;
+
+    public static RoomInfo instance;
+    
+    public void Awake()
+    {
+        instance = this;
+    }
+
+    public void Load(Room room)
+    {
+        cost.text = room.cost.ToString();
+        if (MatchesCostCondition(room) || room.owner == Character.controlledCharacter)
+        {
+            cost.color = UnityEngine.Color.white;
+        }
+        else
+        {
+            cost.color = UnityEngine.Color.red;
+        }
+        dayTax.text = room.dayTax.ToString();
+        wealth.val = room.wealth;
+        Name.ApplyText(room.nameId);
+        currentRoom = room;
+        int nameId = RoomManager.instance.AppropriateOperationNameIdFor(room);
+        SetButton(nameId, room);
+        Show();
+    }
+
+    public void OnButtonPressed()
+    {
+        RoomManager.instance.PerformAppropriateActionFor(currentRoom);
+        Hide();
+    }
+
+    private void SetButton(int nameId, Room room)
+    {
+        buttonText.ApplyText(nameId);
+        if (nameId == 570)
+        {
+            button.interactable = false;
+        }
+        else
+        {
+            button.interactable = true;
+        }
+    }
+
+    public static bool MatchesCostCondition(Room room)
+    {
+        return room.cost <= Character.controlledCharacter.money;
+    }
+}

@@ -1,0 +1,4 @@
+using System;
+
+[Serializable]
+public enum TradeDealType {Buying = 635, Selling}
