@@ -69,7 +69,7 @@ public class AcceptUsuryStrategy : PerformUsuryStrategy
 
     private void SetRedeemTimeFor(Item item)
     {
-        TimeInterval term = manager.RedeemTerm(currentProposal);
+        GameTime term = manager.RedeemTerm(currentProposal);
         item.transformerCounter.timeForTransformation = term;
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CharacterInitializer : MonoBehaviour
+{
+	public bool keepTooExpensiveItems;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ContainerButton : MonoBehaviour
+{
+	public ContainerUVCController controller;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CraftOrderTemplate : ScriptableObject
+{
+	public float magicProbability;
+}

@@ -1,0 +1,6 @@
+using System;
+
+[AttributeUsage(AttributeTargets.Field)]
+public sealed class HashReferenceList : Attribute
+{
+}

@@ -1,0 +1,7 @@
+public partial class IntToPic
+{
+    private int CountValue()
+    {
+        return images.FindAll(x => x.color == activeColor).Count;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ItemsPanel : MonoBehaviour
+{
+	public bool showCount = true;
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class MagicEffect
+{
+	public int nameId;
+}

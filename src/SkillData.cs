@@ -1,0 +1,7 @@
+[System.Serializable]
+public class SkillData
+{
+	public SkillName name;
+	public int value;
+	public bool hasSpecialization;
+}
