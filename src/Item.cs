@@ -74,7 +74,7 @@ public class Item : MonoBehaviour, IEntityWithItemType
 
 	public bool Add(Item other, int n)
 	{
-		if (other == this || !Compare(other, true))
+		if (!Compare(other, true))
 		{
 			return false;
 		}
