@@ -34,7 +34,7 @@ public partial class Scene
 
     void BuildUsury()
     {
-        pawner = MakeCharacter("Pawner", 300, false, ("Gown", 1), ("Ring", 1));
+        pawner = MakeCharacter("Pawner", 1000, false, ("Gown", 1), ("Ring", 1));
         pawner.currentCity = amberton;
         pawner.currentRoom = shop;
 
