@@ -38,6 +38,7 @@ public partial class Scene
         cityInfo.coatOfArms = Make<Image>("CoatOfArms", cityInfo.transform);
         var rife = Make<CityRifeItemsRepresentation>("RifeItems", cityInfo.transform);
         rife.cityInfoPanel = cityInfo;
+        cityInfo.rifeRepresentation = rife;
         rife.rifePrefabsContainer = MakeDemo("Rife", cityInfo.transform, null);
         rife.gameObject.AddComponent<ContainerButton>().controller = rife.rifePrefabsContainer.view;
 
