@@ -23,7 +23,7 @@ public class RequirementListManager : MonoBehaviour
     {
         get
         {
-            return _instance.requirementList.slots.Count > 0;
+            return instance.requirementList.slots.Count > 0;
         }
     }
 
