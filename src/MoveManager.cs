@@ -28,6 +28,7 @@ public class MoveManager : MonoBehaviour
 		{
 			workshop.UpdateAfterMoves(div);
 		}
+		AllWorkshops.instance.UpdateWarningIcons();
 		foreach (TransportRoomExt transportRoom in FindObjectsOfType(typeof(TransportRoomExt)))
 		{
 			transportRoom.UpdateAfterMoves(div);
