@@ -49,6 +49,6 @@ public class SerializationHashInfo
 		{
 			return null;
 		}
-		return UnityEngine.Object.FindObjectsOfType(type).FirstOrDefault(x => x.GetInstanceID() == hash);
+		return UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault(x => x.GetInstanceID() == hash);
 	}
 }

@@ -113,7 +113,12 @@ namespace UnityEngine
 
         public static Object[] FindObjectsOfType(Type type)
         {
-            var found = GameObject.live.Where(g => g.activeInHierarchy)
+            return FindObjectsOfType(type, false);
+        }
+
+        public static Object[] FindObjectsOfType(Type type, bool includeInactive)
+        {
+            var found = GameObject.live.Where(g => includeInactive || g.activeInHierarchy)
                 .SelectMany(g => type == typeof(GameObject) ? new Object[] { g } : g.components.Where(type.IsInstanceOfType).Cast<Object>())
                 .ToList();
             var result = Array.CreateInstance(type, found.Count);
