@@ -57,12 +57,16 @@ public partial class Scene
     {
         var hero = Make<CharacterState>("Hero");
         hero.saw = hero.gameObject.AddComponent<Saw>();
+        hero.saw.frozen = true;
         hero.gameObject.AddComponent<Collider2D>();
         var wolf = Make<TouchTrigger>("Wolf");
         wolf.meatEater = true;
         wolf.gameObject.AddComponent<SpriteRenderer>();
         wolf.gameObject.AddComponent<Collider2D>();
         Make("WolfEyes", wolf.transform);
+
+        var question = Make<QuestionImage>("Question");
+        question.animator = question.gameObject.AddComponent<Animator>();
 
         var inventory = Make("Inventory");
         var legacy = inventory.AddComponent<InventoryLegacy>();
