@@ -1,23 +1,12 @@
-using UnityEngine;
-
-public class PointPulloutPanel : MonoBehaviour
+public class PointPulloutPanel : PulloutPanel
 {
-	public bool shown;
-
-	void Start()
-	{
-		gameObject.SetActive(shown);
-	}
-
 	public void Show()
 	{
-		shown = true;
-		gameObject.SetActive(true);
+		PullOut();
 	}
 
 	public void Hide()
 	{
-		shown = false;
-		gameObject.SetActive(false);
+		PuttIn();
 	}
 }

@@ -12,8 +12,6 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool activeAfterCloning;
 
-        public GameObject() : this("New Game Object") { }
-
         // As a scene file holds it: the example builds objects inactive, then activates them.
         public GameObject(string name, params Type[] componentTypes)
         {
@@ -150,7 +148,6 @@ namespace UnityEngine
 
     public class Behaviour : Component
     {
-        public bool enabled = true;
     }
 
     public class MonoBehaviour : Behaviour

@@ -19,11 +19,7 @@ namespace UnityEngine
             set { localPosition = _parent == null ? value : value - _parent.position; }
         }
 
-        public Transform parent
-        {
-            get { return _parent; }
-            set { SetParent(value, true); }
-        }
+        public Transform parent { get { return _parent; } }
 
         public Transform root { get { return _parent == null ? this : _parent.root; } }
 
