@@ -9,7 +9,6 @@ public class ContainerUVCController : MonoBehaviour, IUVCContainer
 	public SlotIcon slotPrefab;
 	public Container moveTo;
 	public ItemInfoPanel itemInfo;
-	bool prefabsDemonstration;
 
 	public Container container
 	{
@@ -29,7 +28,6 @@ public class ContainerUVCController : MonoBehaviour, IUVCContainer
 
 	public void SetPrefabsDemonstrationMode(bool mode)
 	{
-		prefabsDemonstration = mode;
 		panel.showCount = !mode;
 	}
 
