@@ -18,9 +18,10 @@ public static class Program
                     string result = Scene.Describe(scene.Press(line));
                     if (result != null) Console.WriteLine("= " + result);
                 }
-                catch (PressException e)
+                catch (Exception e)
                 {
-                    Console.WriteLine(e.Message);
+                    // As the engine's console logs a handler's exception in one line and the game goes on.
+                    Console.WriteLine(e is PressException ? e.Message : e.GetType().Name + ": " + e.Message);
                     continue;
                 }
                 scene.RunFrame();

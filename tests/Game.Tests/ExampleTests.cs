@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using Xunit;
 
 public class ExampleTests : SceneTest
@@ -16,5 +18,24 @@ public class ExampleTests : SceneTest
         Assert.Contains("AcceptPledge [on]", screen);
         Assert.Contains("PawnerInventory: Gown x1 (Pawner), Ring x1 (Pawner)", screen);
         Assert.Contains("money: 1000", screen);
+    }
+}
+
+public class ProgramTests
+{
+    [Fact]
+    public void APressWhoseHandlerThrowsIsLoggedInOneLineAndTheRunGoesOn()
+    {
+        Environment.SetEnvironmentVariable("GAME_DATA_PATH", Path.Combine(Path.GetTempPath(), "merchant-tests-" + Guid.NewGuid()));
+        var stdout = Console.Out;
+        var output = new StringWriter();
+        Console.SetIn(new StringReader("TradePanel ProcessPurchase\nMoveManager Move\n"));
+        Console.SetOut(output);
+        try { Program.Main(); }
+        finally { Console.SetOut(stdout); }
+
+        string[] lines = output.ToString().Split(Environment.NewLine);
+        Assert.Equal(new[] { "> TradePanel ProcessPurchase", "NullReferenceException: Object reference not set to an instance of an object.", "> MoveManager Move" }, lines[..3]);
+        Assert.Contains("money: 1000", lines);
     }
 }
