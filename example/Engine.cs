@@ -2,6 +2,7 @@
 // runs Start and Update each frame, routes presses to handlers and prints what the screen shows.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -170,6 +171,16 @@ public partial class Scene : IDisposable
         {
             if (container.slots.Count == 0) continue;
             screen.AppendLine(container.name + ":" + string.Join(",", container.slots.Select(x => " " + x.name + " x" + x.count + " (" + (x.owner == null ? "nobody" : x.owner.name) + ")")));
+        }
+        var map = (Map)Object.FindObjectOfType(typeof(Map));
+        if (map != null && map.transform.childCount > 0)
+        {
+            // A map point holds its icon background, then the holder of its icon (as MakeIconHolders builds them).
+            var shown = map.transform.GetChild(0);
+            var points = shown.Cast<Transform>().Where(x => x.GetComponent<IMapPoint>() != null && x.GetChild(0).gameObject.activeSelf);
+            screen.AppendLine("map: " + shown.name + ":" + string.Join(",", points.Select(x => " " + x.name
+                + " (" + string.Join(" ", x.GetChild(1).Cast<Transform>().Select(icon => icon.name)) + ") at "
+                + x.localPosition.x.ToString("0.##", CultureInfo.InvariantCulture) + "," + x.localPosition.y.ToString("0.##", CultureInfo.InvariantCulture))));
         }
         screen.AppendLine("money: " + Character.controlledCharacter.money);
         screen.AppendLine("message: " + (message == null ? "" : message.text.text));

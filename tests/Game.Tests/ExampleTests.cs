@@ -18,6 +18,18 @@ public class ExampleTests : SceneTest
         Assert.Contains("AcceptPledge [on]", screen);
         Assert.Contains("PawnerInventory: Gown x1 (Pawner), Ring x1 (Pawner)", screen);
         Assert.Contains("money: 1000", screen);
+        Assert.DoesNotContain("map:", screen);
+    }
+
+    [Fact]
+    public void TheScreenShowsTheLoadedMapAndThePointsHoldingThePlayersIcons()
+    {
+        Press("Map Show true");
+        Assert.Contains("map: WorldMap: AmbertonIcon (PlayerIcon) at -300,100" + Environment.NewLine, scene.Screen());
+        Press("MarketPoint LoadToInfo");
+        Press("RoomInfo OnButtonPressed");
+        Press("AmbertonIcon ShowCityMap");
+        Assert.Contains("map: AmbertonMap: ShopPoint (PlayerIcon) at -200,0, MarketPoint (PlayerSelfIcon) at 0,0" + Environment.NewLine, scene.Screen());
     }
 }
 
