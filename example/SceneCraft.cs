@@ -5,19 +5,17 @@ using UnityEngine.UI;
 
 public partial class Scene
 {
-    public Character warrior, courier;
+    public Character warrior, citizen, courier;
 
     void BuildOutfitting()
     {
-        warrior = MakeCharacter("Warrior", 400, true);
+        warrior = MakeVisitor<PledgeInitializer>("Warrior", 400, true);
         warrior.skills = new List<SkillData> { new SkillData { name = SkillName.Fighting, value = 70 } };
         warrior.intentions = new List<Intention> { new Intention { visits = 2 } };
-        var outfit = warrior.inventory.gameObject.AddComponent<VisitorContainerInitializer>();
-        outfit.equipmentInitializerGO = Make<RandomEquipmentGenerator>("WarriorEquipment", warrior.transform).gameObject;
-        outfit.unequipmentInitializerGO = Make<PledgeInitializer>("WarriorGoods", warrior.transform).gameObject;
+        citizen = MakeVisitor<NullContainerInitializer>("Citizen", 250, false);
         courier = MakeCharacter("Courier", 100, true);
         courier.inventory.gameObject.AddComponent<RequirementBringerInitializer>();
-        foreach (var character in new[] { warrior, courier })
+        foreach (var character in new[] { warrior, citizen, courier })
         {
             character.currentCity = amberton;
             character.currentRoom = shop;
@@ -27,6 +25,16 @@ public partial class Scene
         manager.count = 2;
         manager.requirementList = Make<Container>("RequirementList", manager.transform);
         manager.demoContainer = MakeDemo("Requirement", manager.transform, manager.requirementList);
+    }
+
+    // A visitor whose inventory's initializer dresses it, then gives it its goods.
+    Character MakeVisitor<TGoods>(string name, int money, bool male) where TGoods : Component
+    {
+        var character = MakeCharacter(name, money, male);
+        var outfit = character.inventory.gameObject.AddComponent<VisitorContainerInitializer>();
+        outfit.equipmentInitializerGO = Make<RandomEquipmentGenerator>(name + "Equipment", character.transform).gameObject;
+        outfit.unequipmentInitializerGO = Make<TGoods>(name + "Goods", character.transform).gameObject;
+        return character;
     }
 
     void BuildWorkshop()

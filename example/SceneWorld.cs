@@ -27,6 +27,21 @@ public partial class Scene
         harbour = MakeRoom("Harbour", 1213, brookport, null, 800, 15, 1);
         shop.secret = MakeContainer("ShopSecret", shop.transform, player, ("Poison", 2));
 
+        // The debug fillers of the rooms the player does not own, saved with initialize ticked.
+        var marketFiller = market.mainContainer.gameObject.AddComponent<ContainerTypePrefabInitializer>();
+        marketFiller.targetContainer = market.mainContainer;
+        marketFiller.types = new[] { ItemType.Food, ItemType.Jewelry };
+        marketFiller.initialize = true;
+        var tavernFiller = tavern.mainContainer.gameObject.AddComponent<RandomContainerInitializer>();
+        tavernFiller.targetContainer = tavern.mainContainer;
+        tavernFiller.original = items["Bread"];
+        tavernFiller.range = new Vector2(2, 4);
+        tavernFiller.initialize = true;
+        var harbourFiller = harbour.mainContainer.gameObject.AddComponent<ContainerInitializer>();
+        harbourFiller.targetContainer = harbour.mainContainer;
+        harbourFiller.items = new[] { items["Iron"], items["Leather"] };
+        harbourFiller.initialize = true;
+
         road = Make<Room>("Road");
         road.nameId = 1214;
         road.mainContainer = Make<Container>("RoadCargo", road.transform);

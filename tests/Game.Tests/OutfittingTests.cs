@@ -23,17 +23,16 @@ public class OutfittingTests : SceneTest
     }
 
     [Fact]
-    public void ACitizenIsDressedForItsSexInsteadOfArmour()
+    public void ACitizenIsDressedForItsSexInsteadOfArmourAndGivenNothingToSell()
     {
-        scene.warrior.skills.Clear();
-        scene.warrior.male = false;
-        Press("WarriorInventory UseInitializer Warrior");
-        var names = Names(scene.warrior.inventory);
+        Press("CitizenInventory UseInitializer Citizen");
+        var names = Names(scene.citizen.inventory);
         Assert.Contains("Gown", names);
         Assert.Contains("Boots", names);
         Assert.DoesNotContain("Tunic", names);
         Assert.DoesNotContain("Greaves", names);
         Assert.DoesNotContain("Trousers", names);
+        Assert.All(scene.citizen.inventory.slots, x => Assert.NotNull(x.GetComponent<EquippableItem>()));
     }
 
     [Fact]
@@ -62,5 +61,17 @@ public class OutfittingTests : SceneTest
         Assert.Equal(new[] { "Bread x3", "Cloak x1", "Iron x5", "Leather x2" }, scene.shop.mainContainer.slots.Select(x => x.name + " x" + x.count));
         Assert.All(scene.shop.mainContainer.slots, x => Assert.Equal(scene.player, x.owner));
         Assert.All(scene.shop.mainContainer.slots, x => Assert.DoesNotContain("Clone", x.gameObject.name));
+    }
+
+    [Fact]
+    public void TheDebugFillersFillTheirContainersOnTheFirstFrame()
+    {
+        var market = scene.market.mainContainer.slots;
+        Assert.Equal(new[] { "Bread", "Ring" }, Names(scene.market.mainContainer));
+        Assert.All(market, x => Assert.InRange(x.count, 5, 10));
+        var tavern = scene.tavern.mainContainer.slots;
+        Assert.InRange(tavern.Count, 2, 3);
+        Assert.All(tavern, x => Assert.Equal(GlobalText.GetText((int)x.type + 182), x.name));
+        Assert.Equal(new[] { "Iron", "Leather" }, Names(scene.harbour.mainContainer));
     }
 }
