@@ -1,8 +1,6 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 [CreateAssetMenu(fileName = "Factory", menuName = "Rooms/CharacterFactory", order = 2)]
 public class CharacterFactory : ScriptableObject
 {
-	public List<Character> characterPrefabs;
 }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 public sealed class OrderDealProcessor
 {
-	Character giver;
 	Character receiver;
 	Container from;
 	Container to;
@@ -11,7 +10,6 @@ public sealed class OrderDealProcessor
 
 	public OrderDealProcessor(Character _giver, Character _receiver, Container _from, Container _to)
 	{
-		giver = _giver;
 		receiver = _receiver;
 		from = _from;
 		to = _to;

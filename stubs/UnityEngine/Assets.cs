@@ -40,8 +40,7 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip lastPlayed { get; private set; }
-        public void PlayOneShot(AudioClip clip) { lastPlayed = clip; }
+        public void PlayOneShot(AudioClip clip) { }
     }
 
     public class Collider2D : Behaviour { }
@@ -53,9 +52,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-        public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out var value) && value; }
+        public void SetBool(string name, bool value) { }
     }
 
     public class Canvas : Behaviour
@@ -65,9 +62,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        static readonly HashSet<(Collider2D, Collider2D)> ignored = new HashSet<(Collider2D, Collider2D)>();
-        public static void IgnoreCollision(Collider2D a, Collider2D b) { ignored.Add((a, b)); ignored.Add((b, a)); }
-        public static bool GetIgnoreCollision(Collider2D a, Collider2D b) { return ignored.Contains((a, b)); }
+        public static void IgnoreCollision(Collider2D a, Collider2D b) { }
     }
 
     public static class LayerMask

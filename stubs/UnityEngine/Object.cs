@@ -18,8 +18,6 @@ namespace UnityEngine
 
         public int GetInstanceID() { return id; }
 
-        public override string ToString() { return name; }
-
         public override bool Equals(object other) { return base.Equals(other); }
 
         public override int GetHashCode() { return id; }

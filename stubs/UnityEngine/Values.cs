@@ -15,7 +15,6 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public override bool Equals(object other) { return other is Vector2 v && this == v; }
         public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() << 2; }
-        public override string ToString() { return "(" + x + ", " + y + ")"; }
     }
 
     public struct Vector3
@@ -24,7 +23,6 @@ namespace UnityEngine
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public override string ToString() { return "(" + x + ", " + y + ", " + z + ")"; }
     }
 
     public struct Color
@@ -38,7 +36,6 @@ namespace UnityEngine
         public static bool operator !=(Color a, Color b) { return !(a == b); }
         public override bool Equals(object other) { return other is Color c && this == c; }
         public override int GetHashCode() { return r.GetHashCode() ^ g.GetHashCode() << 2 ^ b.GetHashCode() >> 2; }
-        public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 
         public static Color HSVToRGB(float H, float S, float V)
         {

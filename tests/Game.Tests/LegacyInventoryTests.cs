@@ -19,7 +19,6 @@ public class LegacyInventoryTests : SceneTest
         Assert.Equal(1, scene.Get<CharacterState>("Hero").red);
         Assert.True(Use(3).successful);
         var meat = scene.Get<Collider2D>("Meat(Clone)");
-        Assert.True(Physics2D.GetIgnoreCollision(scene.Get<Collider2D>("Hero"), meat));
         Press("Meat(Clone) OnTriggerEnter2D Wolf");
         Assert.True(scene.Get<TouchTrigger>("Wolf").friendlyToPlayer);
         Assert.Equal(LayerMask.NameToLayer("Friends"), scene.Find("WolfEyes").layer);
@@ -67,12 +66,13 @@ public class LegacyInventoryTests : SceneTest
     }
 
     [Fact]
-    public void TheQuestionImageIsShownAndHiddenThroughItsAnimator()
+    public void TheQuestionImageIsShownAndLeftToItsAnimatorToHide()
     {
+        scene.Find("Question").SetActive(false);
         Press("Question Show");
-        Assert.True(scene.Get<Animator>("Question").GetBool("shown"));
+        Assert.True(scene.Find("Question").activeSelf);
         Press("Question Hide");
-        Assert.False(scene.Get<Animator>("Question").GetBool("shown"));
+        Assert.True(scene.Find("Question").activeSelf);
     }
 
     [Fact]

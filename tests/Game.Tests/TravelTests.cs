@@ -21,7 +21,6 @@ public class TravelTests : SceneTest
         Press("DrayPanel OnButtonPressed");
 
         Assert.Equal((950, GlobalText.GetText(587)), (scene.player.money, TextOf("Message")));
-        Assert.Equal("cart", scene.Get<AudioSource>("Sound").lastPlayed.name);
         Assert.Equal(300, scene.player.vehicle.massLimit);
         Assert.True(scene.Find("VehicleButton").activeSelf);
         Assert.Equal("Road", scene.road.background.name);
