@@ -293,7 +293,7 @@ public sealed class Container : MonoBehaviour, IMonoSerializable, IConnectedToMo
 
 	public bool ExceedsLimits()
 	{
-		return !(number > numberLimit || mass > massLimit || volume > volumeLimit);
+		return number > numberLimit || mass > massLimit || volume > volumeLimit;
 	}
 
 	public void UpdateAfterMoves(int div)

@@ -105,7 +105,7 @@ public class InventoryLegacy : MonoBehaviour {
 
 	void FillSlotsCount(InventoryMemento memento)
 	{
-		for(int i = 0; i < slots.Length; i++)
+		for(int i = 0; i < slots.Length && i < memento.slotsCounts.Length; i++)
 		{
 			slots[i].SetCount(memento.slotsCounts[i]);
 		}

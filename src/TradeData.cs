@@ -27,13 +27,13 @@ public sealed class TradeData
         }
 
         proposals.Clear();
+        character = _character;
 
         if(_character == null)
         {
             return;
         }
 		
-        character = _character;
         CreateItemsToBuy();
         GenerateItemsToSell();
     }

@@ -38,6 +38,10 @@ public class ItemsTests : SceneTest
         scene.player.inventory.Add(Slot(shopMain, "Cloak"), 1);
         scene.player.inventory.Confiscate(scene.player);
         Assert.Equal(new[] { "Cloak" }, scene.player.inventory.slots.Select(x => x.name));
+
+        Assert.False(shopMain.ExceedsLimits());
+        shopMain.massLimit = shopMain.mass - 1;
+        Assert.True(shopMain.ExceedsLimits());
     }
 
     [Fact]

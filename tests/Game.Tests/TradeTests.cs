@@ -97,5 +97,9 @@ public class TradeTests : SceneTest
         Assert.Equal(count - 1, Proposals().Count);
         Assert.Equal(GlobalText.GetText(1068), Message);
         Assert.Equal(-0.2f, scene.player.reputation);
+
+        TradePanel.instance.tradeData.UpdateProposals(null);
+        Press("TradePanel Show Visitor");
+        Assert.Contains(Proposals(), x => x.item.name == "Bread");
     }
 }
