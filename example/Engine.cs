@@ -123,13 +123,14 @@ public partial class Scene : IDisposable
         if (tokens.Count < 2) throw new PressException("a press is: <object> <method> [args]");
         var go = Find(tokens[0]) ?? throw new PressException("no such object: " + tokens[0]);
         var args = tokens.Skip(2).ToList();
+        var inner = args.Select(arg => new Lazy<object>(() => Run(Tokens(arg.Substring(1, arg.Length - 2))))).ToList();
         foreach (var component in go.GetComponents<Component>())
         {
             foreach (var method in component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .Where(m => m.Name == tokens[1] && m.GetParameters().Length == args.Count))
             {
                 var values = new object[args.Count];
-                if (!method.GetParameters().Select((p, i) => TryConvert(args[i], p.ParameterType, out values[i])).All(ok => ok)) continue;
+                if (!method.GetParameters().Select((p, i) => TryConvert(args[i], inner[i], p.ParameterType, out values[i])).All(ok => ok)) continue;
                 try { return method.Invoke(component, values); }
                 catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
             }
@@ -137,12 +138,12 @@ public partial class Scene : IDisposable
         throw new PressException("no such method: " + tokens[0] + " " + tokens[1] + " with " + args.Count + " argument(s)");
     }
 
-    bool TryConvert(string arg, Type type, out object value)
+    bool TryConvert(string arg, Lazy<object> inner, Type type, out object value)
     {
         value = null;
         if (arg.StartsWith("("))
         {
-            value = Run(Tokens(arg.Substring(1, arg.Length - 2)));
+            value = inner.Value;
             return value == null || type.IsInstanceOfType(value);
         }
         if (type == typeof(int) && int.TryParse(arg, out var i)) { value = i; return true; }

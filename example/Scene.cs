@@ -89,7 +89,7 @@ public partial class Scene
         header.transform.SetParent(realizationPrefab.transform, false);
         realizationPrefab.header = header.GetComponent<Text>();
         meatPrefab = Prefab<Meat>("Meat");
-        meatPrefab.gameObject.AddComponent<Collider2D>();
+        meatPrefab.gameObject.AddComponent<BoxCollider2D>();
         lampPrefab = Prefab<Device>("Lamp");
     }
 

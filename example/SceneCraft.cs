@@ -66,11 +66,11 @@ public partial class Scene
         var hero = Make<CharacterState>("Hero");
         hero.saw = hero.gameObject.AddComponent<Saw>();
         hero.saw.frozen = true;
-        hero.gameObject.AddComponent<Collider2D>();
+        hero.gameObject.AddComponent<BoxCollider2D>();
         var wolf = Make<TouchTrigger>("Wolf");
         wolf.meatEater = true;
         wolf.gameObject.AddComponent<SpriteRenderer>();
-        wolf.gameObject.AddComponent<Collider2D>();
+        wolf.gameObject.AddComponent<BoxCollider2D>();
         Make("WolfEyes", wolf.transform);
 
         var question = Make<QuestionImage>("Question");

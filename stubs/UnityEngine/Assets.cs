@@ -43,7 +43,9 @@ namespace UnityEngine
         public void PlayOneShot(AudioClip clip) { }
     }
 
-    public class Collider2D : Behaviour { }
+    public abstract class Collider2D : Behaviour { }
+
+    public class BoxCollider2D : Collider2D { }
 
     public class SpriteRenderer : Behaviour
     {
