@@ -37,8 +37,7 @@ public sealed class CitizenDressEquipper : DressEquipper
 	Item EquipDress(DressAttribute dressAttribute)
 	{
 		var items = PotentialDress(dressAttribute);
-		Item newHand = Equip(items);
-		return newHand;
+		return Equip(items);
 	}
 
 }

@@ -64,13 +64,13 @@ public sealed class CityData : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
 
     public static System.Collections.Generic.IList<Room> AllRooms()
     {
-        System.Collections.Generic.IList<CityData> list = AllCities();
-        System.Collections.Generic.IEnumerable<Room> enumerable = new System.Collections.Generic.List<Room>();
-        foreach (CityData item in list)
+        System.Collections.Generic.IList<CityData> cities = AllCities();
+        System.Collections.Generic.IEnumerable<Room> rooms = new System.Collections.Generic.List<Room>();
+        foreach (CityData city in cities)
         {
-            enumerable = System.Linq.Enumerable.Concat(enumerable, item.rooms);
+            rooms = System.Linq.Enumerable.Concat(rooms, city.rooms);
         }
-        return System.Linq.Enumerable.ToList(enumerable);
+        return System.Linq.Enumerable.ToList(rooms);
     }
 
     public float PercentOfReturningOfStolenItems()

@@ -21,15 +21,14 @@ public class CityIcon : UnityEngine.MonoBehaviour, IMapPoint
             RootMenu.instance.Hide();
             return;
         }
-        CityMenuItem[] components = GetComponents<CityMenuItem>();
-        components = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(components, (CityMenuItem x) => x.allowed));
-        RootMenu.instance.Show(components, MenuWillBeLeftOnScreen(), base.transform.position, this);
+        CityMenuItem[] menuItems = GetComponents<CityMenuItem>();
+        menuItems = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(menuItems, (CityMenuItem x) => x.allowed));
+        RootMenu.instance.Show(menuItems, MenuWillBeLeftOnScreen(), base.transform.position, this);
     }
 
     private bool MenuWillBeLeftOnScreen()
     {
-        float num = base.transform.position.x - base.transform.root.position.x;
-        return num > 0f;
+        return base.transform.position.x - base.transform.root.position.x > 0f;
     }
 
     public void ShowCityMap()
@@ -84,9 +83,9 @@ public class CityIcon : UnityEngine.MonoBehaviour, IMapPoint
 
     private void ResetCharacterIcon()
     {
-        foreach (UnityEngine.Transform item in icon)
+        foreach (UnityEngine.Transform child in icon)
         {
-            UnityEngine.Object.Destroy(item.gameObject);
+            UnityEngine.Object.Destroy(child.gameObject);
         }
     }
 }

@@ -328,8 +328,8 @@ public sealed class Container : MonoBehaviour, IMonoSerializable, IConnectedToMo
 		var illegalItems = new List<Item>();
 		foreach(var item in slots)
 		{
-			bool isOneOfPossibleOwners = !OneOfTheCharactersIsOwnerOf(possibleOwners, item);
-			if ((isOneOfPossibleOwners) || (!item.legality))
+			bool ownedByOthers = !OneOfTheCharactersIsOwnerOf(possibleOwners, item);
+			if ((ownedByOthers) || (!item.legality))
 			{
 				illegalItems.Add(item);
 			}
@@ -337,8 +337,8 @@ public sealed class Container : MonoBehaviour, IMonoSerializable, IConnectedToMo
 
 		foreach(var illegalItem in illegalItems)
 		{
-			bool isOneOfPossibleOwners = !OneOfTheCharactersIsOwnerOf(possibleOwners, illegalItem);
-			if ((isOneOfPossibleOwners) || (!illegalItem.legality))
+			bool ownedByOthers = !OneOfTheCharactersIsOwnerOf(possibleOwners, illegalItem);
+			if ((ownedByOthers) || (!illegalItem.legality))
 			{
 				Remove(illegalItem, illegalItem.count);
 			}

@@ -54,9 +54,9 @@ public abstract class DressEquipper
 		{
 			return null;
 		}
-		var newHand = items.Random();
-		character.inventory.Add(newHand, 1);
-		return newHand;
+		var item = items.Random();
+		character.inventory.Add(item, 1);
+		return item;
 	}
 
 	protected virtual void AdditionalSet()

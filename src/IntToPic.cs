@@ -26,8 +26,8 @@ public partial class IntToPic : UnityEngine.MonoBehaviour
     private void Load(int number)
     {
         ResetColors();
-        int num = UnityEngine.Mathf.Min(images.Count, number);
-        for (int i = 0; i < num; i++)
+        int activeCount = UnityEngine.Mathf.Min(images.Count, number);
+        for (int i = 0; i < activeCount; i++)
         {
             images[i].color = activeColor;
         }

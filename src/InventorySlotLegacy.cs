@@ -38,10 +38,10 @@ public class InventorySlotLegacy : MonoBehaviour {
 		{
 			return new SlotFeedback(false, DeclineReason.ZeroCount);
 		}
-		SlotFeedback successfull = SpecificProcessing();
-		if(!successfull.successful)
+		SlotFeedback feedback = SpecificProcessing();
+		if(!feedback.successful)
 		{
-			return successfull;
+			return feedback;
 		}
 		itemsCount--;
 		button.SetNumber (itemsCount);

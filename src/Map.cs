@@ -15,9 +15,9 @@ public class Map : UnityEngine.MonoBehaviour
         HideCurrentChild();
         rectTransform.sizeDelta = mapTransform.sizeDelta;
         PullOutMap(mapTransform);
-        MapRect component = mapTransform.GetComponent<MapRect>();
-        component.Snap(scrollRect, rectTransform);
-        component.AssignIcons();
+        MapRect mapRect = mapTransform.GetComponent<MapRect>();
+        mapRect.Snap(scrollRect, rectTransform);
+        mapRect.AssignIcons();
     }
 
     private void PullOutMap(UnityEngine.RectTransform mapTransform)
@@ -29,8 +29,8 @@ public class Map : UnityEngine.MonoBehaviour
     [System.Obsolete]
     public void Instantiate(UnityEngine.RectTransform mapTransform)
     {
-        UnityEngine.RectTransform rectTransform = UnityEngine.Object.Instantiate(mapTransform, base.transform, true);
-        rectTransform.anchoredPosition = UnityEngine.Vector2.zero;
+        UnityEngine.RectTransform copy = UnityEngine.Object.Instantiate(mapTransform, base.transform, true);
+        copy.anchoredPosition = UnityEngine.Vector2.zero;
     }
 
     public void LoadWorldMap()
@@ -46,10 +46,10 @@ public class Map : UnityEngine.MonoBehaviour
         }
         UnityEngine.Transform child = base.transform.GetChild(0);
         child.SetParent(base.transform.root, worldPositionStays: true);
-        PointPulloutPanel component = child.GetComponent<PointPulloutPanel>();
-        if (!(component == (UnityEngine.Object)null))
+        PointPulloutPanel pulloutPanel = child.GetComponent<PointPulloutPanel>();
+        if (!(pulloutPanel == (UnityEngine.Object)null))
         {
-            component.Hide();
+            pulloutPanel.Hide();
         }
     }
 
@@ -85,8 +85,8 @@ public class Map : UnityEngine.MonoBehaviour
         {
             return false;
         }
-        UnityEngine.RectTransform rectTransform = base.transform.GetChild(0) as UnityEngine.RectTransform;
-        return rectTransform == worldMap;
+        UnityEngine.RectTransform currentMap = base.transform.GetChild(0) as UnityEngine.RectTransform;
+        return currentMap == worldMap;
     }
 
     public void Hide()

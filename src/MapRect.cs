@@ -3,21 +3,21 @@ public class MapRect : UnityEngine.MonoBehaviour
     public void Snap(UnityEngine.UI.ScrollRect scrollRect, UnityEngine.RectTransform contentPanel)
     {
         UnityEngine.Canvas.ForceUpdateCanvases();
-        UnityEngine.RectTransform rectTransform = Target();
-        if (!(rectTransform == null))
+        UnityEngine.RectTransform target = Target();
+        if (!(target == null))
         {
-            contentPanel.anchoredPosition = scrollRect.transform.InverseTransformPoint(contentPanel.position) - scrollRect.transform.InverseTransformPoint(rectTransform.position);
+            contentPanel.anchoredPosition = scrollRect.transform.InverseTransformPoint(contentPanel.position) - scrollRect.transform.InverseTransformPoint(target.position);
         }
     }
 
     private UnityEngine.RectTransform Target()
     {
-        foreach (UnityEngine.Transform item in base.transform)
+        foreach (UnityEngine.Transform child in base.transform)
         {
-            IMapPoint component = item.GetComponent<IMapPoint>();
-            if (component != null && component.central)
+            IMapPoint point = child.GetComponent<IMapPoint>();
+            if (point != null && point.central)
             {
-                return component.rectTransform;
+                return point.rectTransform;
             }
         }
         return null;
@@ -25,12 +25,12 @@ public class MapRect : UnityEngine.MonoBehaviour
 
     public void AssignIcons()
     {
-        foreach (UnityEngine.Transform item in base.transform)
+        foreach (UnityEngine.Transform child in base.transform)
         {
-            IMapPoint component = item.GetComponent<IMapPoint>();
-            if (component != null)
+            IMapPoint point = child.GetComponent<IMapPoint>();
+            if (point != null)
             {
-                component.AssignIcon();
+                point.AssignIcon();
             }
         }
     }

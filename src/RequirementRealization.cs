@@ -20,69 +20,69 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
 
     public void Set(System.Collections.Generic.IList<Item> allSelectedMaterials)
     {
-        System.Collections.Generic.IList<Item> list = AppropriatePrefabs(allSelectedMaterials);
-        for (int i = 0; i < list.Count; i++)
+        System.Collections.Generic.IList<Item> prefabs = AppropriatePrefabs(allSelectedMaterials);
+        for (int i = 0; i < prefabs.Count; i++)
         {
-            InstantiateIcon(list[i], i, 0);
+            InstantiateIcon(prefabs[i], i, 0);
         }
     }
 
     public bool RequirementComplies()
     {
-        int num = GetOverallCount();
+        int overall = GetOverallCount();
         if (requirement.count == 0)
         {
-            return num > 0;
+            return overall > 0;
         }
-        return num == requirement.count;
+        return overall == requirement.count;
     }
 
     private int GetOverallCount()
     {
-        int num = 0;
-        foreach (UnityEngine.Transform item in base.transform)
+        int count = 0;
+        foreach (UnityEngine.Transform child in base.transform)
         {
-            MaterialIcon materialIcon = item.GetComponent<MaterialIcon>();
+            MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (!(materialIcon == (UnityEngine.Object)null))
             {
-                num += materialIcon.count;
+                count += materialIcon.count;
             }
         }
-        return num;
+        return count;
     }
 
     private int GetSlotsCount()
     {
-        int num = 0;
-        foreach (UnityEngine.Transform item in base.transform)
+        int count = 0;
+        foreach (UnityEngine.Transform child in base.transform)
         {
-            MaterialIcon materialIcon = item.GetComponent<MaterialIcon>();
+            MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (!(materialIcon == (UnityEngine.Object)null))
             {
-                num++;
+                count++;
             }
         }
-        return num;
+        return count;
     }
 
     private System.Collections.Generic.IList<Item> AppropriatePrefabs(System.Collections.Generic.IList<Item> allSelectedMaterials)
     {
-        System.Collections.Generic.List<Item> list = new System.Collections.Generic.List<Item>();
-        foreach (Item allSelectedMaterial in allSelectedMaterials)
+        System.Collections.Generic.List<Item> prefabs = new System.Collections.Generic.List<Item>();
+        foreach (Item material in allSelectedMaterials)
         {
-            if (requirement.MaterialMatchesRequirement(allSelectedMaterial))
+            if (requirement.MaterialMatchesRequirement(material))
             {
-                list.Add(allSelectedMaterial);
+                prefabs.Add(material);
             }
         }
-        return list;
+        return prefabs;
     }
 
-    public void InstantiateIcon(Item s, int r, int c)
+    public void InstantiateIcon(Item item, int row, int column)
     {
         MaterialIcon materialIcon = UnityEngine.Object.Instantiate(slotIconPrefab, base.transform, false);
-        materialIcon.Load(s, GetComponent<ContainerUVCController>());
-        materialIcon.SetPosition(r, c, header.rectTransform.sizeDelta.y - header.rectTransform.anchoredPosition.y);
+        materialIcon.Load(item, GetComponent<ContainerUVCController>());
+        materialIcon.SetPosition(row, column, header.rectTransform.sizeDelta.y - header.rectTransform.anchoredPosition.y);
         materialIcon.realization = this;
     }
 
@@ -98,29 +98,29 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
 
     public System.Collections.Generic.IList<MaterialIcon> GetActiveMaterials()
     {
-        System.Collections.Generic.List<MaterialIcon> list = new System.Collections.Generic.List<MaterialIcon>();
-        foreach (UnityEngine.Transform item in base.transform)
+        System.Collections.Generic.List<MaterialIcon> materials = new System.Collections.Generic.List<MaterialIcon>();
+        foreach (UnityEngine.Transform child in base.transform)
         {
-            MaterialIcon materialIcon = item.GetComponent<MaterialIcon>();
+            MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (!(materialIcon == (UnityEngine.Object)null) && materialIcon.count != 0)
             {
-                list.Add(materialIcon);
+                materials.Add(materialIcon);
             }
         }
-        return list;
+        return materials;
     }
 
     public System.Collections.Generic.IList<MaterialIcon> GetAllMaterials()
     {
-        System.Collections.Generic.List<MaterialIcon> list = new System.Collections.Generic.List<MaterialIcon>();
-        foreach (UnityEngine.Transform item in base.transform)
+        System.Collections.Generic.List<MaterialIcon> materials = new System.Collections.Generic.List<MaterialIcon>();
+        foreach (UnityEngine.Transform child in base.transform)
         {
-            MaterialIcon component = item.GetComponent<MaterialIcon>();
-            if (!(component == (UnityEngine.Object)null))
+            MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
+            if (!(materialIcon == (UnityEngine.Object)null))
             {
-                list.Add(component);
+                materials.Add(materialIcon);
             }
         }
-        return list;
+        return materials;
     }
 }

@@ -14,20 +14,20 @@ public static class SingleItemWorkshopSelector
 
     private static bool MayBeUsedAsMaterial(Item item)
     {
-        FilterMultipleTypes obj = new FilterMultipleTypes
+        FilterMultipleTypes filter = new FilterMultipleTypes
         {
             types = workshop.materialsTypes
         };
-        return obj.ItemMatchesConditions(item);
+        return filter.ItemMatchesConditions(item);
     }
 
     private static bool MayBeUsedAsProduct(Item item)
     {
-        FilterMultipleTypes obj = new FilterMultipleTypes
+        FilterMultipleTypes filter = new FilterMultipleTypes
         {
             types = workshop.productsTypes,
             attributes = workshop.productAttributes
         };
-        return obj.ItemMatchesConditions(item);
+        return filter.ItemMatchesConditions(item);
     }
 }

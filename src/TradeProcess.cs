@@ -52,8 +52,8 @@ public sealed class TradeProcess
 
     private bool CheckConditions(float satisfaction, int skill)
     {
-        bool fairPrice = TryToDecline(satisfaction, skill);
-        if(fairPrice)
+        bool declined = TryToDecline(satisfaction, skill);
+        if(declined)
         {
             GameMessage.ShowSt(unfairPrice);
             return false;

@@ -118,16 +118,16 @@ public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
 
     private System.Collections.Generic.IList<Item> FindSelectedMaterials(ContainerUVCController panel)
     {
-        System.Collections.Generic.List<Item> list = new System.Collections.Generic.List<Item>();
-        foreach (UnityEngine.Transform item in panel.transform)
+        System.Collections.Generic.List<Item> selected = new System.Collections.Generic.List<Item>();
+        foreach (UnityEngine.Transform child in panel.transform)
         {
-            SlotIcon component = item.GetComponent<SlotIcon>();
-            if (component.selected)
+            SlotIcon slotIcon = child.GetComponent<SlotIcon>();
+            if (slotIcon.selected)
             {
-                list.Add(component.item);
+                selected.Add(slotIcon.item);
             }
         }
-        return list;
+        return selected;
     }
 
     public void UpdateBillet(CountPanelsAggregator aggregator)

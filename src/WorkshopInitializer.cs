@@ -28,10 +28,10 @@ public sealed class WorkshopInitializer
     
     public void LoadAllMaterialsAndAvailableProducts()
     {
-        System.Collections.Generic.IList<Item> list = System.Linq.Enumerable.ToList(room.GetItemsFromStationaryContainers());
-        System.Collections.Generic.List<Item> list2 = System.Linq.Enumerable.ToList(FindAvailableItems(list, workshop.materialsTypes));
-        list2.RemoveAll((Item x) => x.owner != workshop.owner);
-        materialItems = list2;
+        System.Collections.Generic.IList<Item> stationaryItems = System.Linq.Enumerable.ToList(room.GetItemsFromStationaryContainers());
+        System.Collections.Generic.List<Item> materials = System.Linq.Enumerable.ToList(FindAvailableItems(stationaryItems, workshop.materialsTypes));
+        materials.RemoveAll((Item x) => x.owner != workshop.owner);
+        materialItems = materials;
         InstantiateAndCreateProducts();
     }
 
