@@ -10,8 +10,7 @@ public static class ItemsForCreation
 	public static List<Item> FilterOut(IList<Item> source)
 	{
 		var collection = source.ToList();
-		var filteredCollection = collection.FindAll(AllPredicates()).ToList();
-		return filteredCollection;
+		return collection.FindAll(AllPredicates());
 	}
 
 	public static List<Item> FilterOut(IList<Item> source, params Predicate<Item>[] _predicates)

@@ -47,7 +47,7 @@ public class Map : UnityEngine.MonoBehaviour
         UnityEngine.Transform child = base.transform.GetChild(0);
         child.SetParent(base.transform.root, worldPositionStays: true);
         PointPulloutPanel pulloutPanel = child.GetComponent<PointPulloutPanel>();
-        if (!(pulloutPanel == (UnityEngine.Object)null))
+        if (pulloutPanel != null)
         {
             pulloutPanel.Hide();
         }

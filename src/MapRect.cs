@@ -4,7 +4,7 @@ public class MapRect : UnityEngine.MonoBehaviour
     {
         UnityEngine.Canvas.ForceUpdateCanvases();
         UnityEngine.RectTransform target = Target();
-        if (!(target == null))
+        if (target != null)
         {
             contentPanel.anchoredPosition = scrollRect.transform.InverseTransformPoint(contentPanel.position) - scrollRect.transform.InverseTransformPoint(target.position);
         }

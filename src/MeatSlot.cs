@@ -5,7 +5,7 @@ public class MeatSlot : InventorySlotLegacy {
 	public Meat meatPrefab;
 	protected override SlotFeedback SpecificProcessing()
 	{
-		GameObject meat = (GameObject)Instantiate(meatPrefab.gameObject);
+		GameObject meat = Instantiate(meatPrefab.gameObject);
 		Physics2D.IgnoreCollision (characterState.GetComponent<Collider2D>(), meat.GetComponent<Collider2D>());
 		meat.transform.position = characterState.transform.position;
 		Meat meatComponent = meat.GetComponent<Meat>();

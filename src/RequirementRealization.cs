@@ -43,7 +43,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         foreach (UnityEngine.Transform child in base.transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
-            if (!(materialIcon == (UnityEngine.Object)null))
+            if (materialIcon != null)
             {
                 count += materialIcon.count;
             }
@@ -57,7 +57,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         foreach (UnityEngine.Transform child in base.transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
-            if (!(materialIcon == (UnityEngine.Object)null))
+            if (materialIcon != null)
             {
                 count++;
             }
@@ -102,7 +102,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         foreach (UnityEngine.Transform child in base.transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
-            if (!(materialIcon == (UnityEngine.Object)null) && materialIcon.count != 0)
+            if (materialIcon != null && materialIcon.count != 0)
             {
                 materials.Add(materialIcon);
             }
@@ -116,7 +116,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         foreach (UnityEngine.Transform child in base.transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
-            if (!(materialIcon == (UnityEngine.Object)null))
+            if (materialIcon != null)
             {
                 materials.Add(materialIcon);
             }

@@ -50,7 +50,7 @@ public class RoomInfo : MapInfoPanel
     private void SetButton(int nameId, Room room)
     {
         buttonText.ApplyText(nameId);
-        if (nameId == 570)
+        if (nameId == RoomManager.instance.noOperationId)
         {
             button.interactable = false;
         }

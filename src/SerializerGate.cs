@@ -16,8 +16,7 @@ public class SerializerGate
 	{
 		BinaryFormatter serializer = new BinaryFormatter ();
 		serializer.Binder = new MementoBinder ();
-		object result = LocalPathFinder.LoadBinary(serializer, path);
-		return result;
+		return LocalPathFinder.LoadBinary(serializer, path);
 	}
 
 	private sealed class MementoBinder : SerializationBinder

@@ -83,8 +83,7 @@ public sealed class TransportRoomExt : MonoBehaviour, IMonoSerializable
 
     void SetBackground(bool road)
     {
-        var spr = road ? roadBackground : shipBackground;
-        room.background = spr;
+        room.background = road ? roadBackground : shipBackground;
     }
 
     void SetDestination()

@@ -144,7 +144,7 @@ public sealed class UsuryManager : MonoBehaviour, IMonoSerializable, IConnectedT
 
 	public static bool HasActiveProposals()
 	{
-		return !(instance.proposals.Count == 0);
+		return instance.proposals.Count != 0;
 	}
 
 	public static string MaxTimeLeftMessage()
