@@ -1,4 +1,8 @@
-public sealed class CityData : UnityEngine.MonoBehaviour, IMonoSerializable, IConnectedToMono
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public sealed class CityData : MonoBehaviour, IMonoSerializable, IConnectedToMono
 {
     public int nameId;
 
@@ -6,11 +10,11 @@ public sealed class CityData : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
 
     public CrimeLevel crimeLevel;
 
-    public UnityEngine.Sprite coatOfArms;
+    public Sprite coatOfArms;
 
-    public System.Collections.Generic.List<Room> rooms;
+    public List<Room> rooms;
 
-    public UnityEngine.RectTransform cityMap;
+    public RectTransform cityMap;
 
     public RifeItems rifeItems;
 
@@ -57,20 +61,20 @@ public sealed class CityData : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
         }
     }
 
-    public static System.Collections.Generic.IList<CityData> AllCities()
+    public static IList<CityData> AllCities()
     {
-        return (CityData[])UnityEngine.Object.FindObjectsOfType(typeof(CityData));
+        return (CityData[])FindObjectsOfType(typeof(CityData));
     }
 
-    public static System.Collections.Generic.IList<Room> AllRooms()
+    public static IList<Room> AllRooms()
     {
-        System.Collections.Generic.IList<CityData> cities = AllCities();
-        System.Collections.Generic.IEnumerable<Room> rooms = new System.Collections.Generic.List<Room>();
+        IList<CityData> cities = AllCities();
+        IEnumerable<Room> rooms = new List<Room>();
         foreach (CityData city in cities)
         {
-            rooms = System.Linq.Enumerable.Concat(rooms, city.rooms);
+            rooms = rooms.Concat(city.rooms);
         }
-        return System.Linq.Enumerable.ToList(rooms);
+        return rooms.ToList();
     }
 
     public float PercentOfReturningOfStolenItems()
@@ -88,7 +92,7 @@ public sealed class CityData : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
 
     public void FormHash()
     {
-        hash = base.GetInstanceID();
+        hash = GetInstanceID();
     }
 
     public IMonoMemento GetState()

@@ -1,18 +1,21 @@
-public class CityIcon : UnityEngine.MonoBehaviour, IMapPoint
+using System.Linq;
+using UnityEngine;
+
+public class CityIcon : MonoBehaviour, IMapPoint
 {
-    public UnityEngine.RectTransform cityMap;
+    public RectTransform cityMap;
 
     public Map map;
 
     public CityData data;
 
-    public UnityEngine.Transform icon;
+    public Transform icon;
 
-    public UnityEngine.GameObject iconBackground;
+    public GameObject iconBackground;
 
     public bool central => Character.controlledCharacter.currentCity == data;
 
-    public UnityEngine.RectTransform rectTransform => transform as UnityEngine.RectTransform;
+    public RectTransform rectTransform => transform as RectTransform;
 
     public void OnButtonPressed()
     {
@@ -22,13 +25,13 @@ public class CityIcon : UnityEngine.MonoBehaviour, IMapPoint
             return;
         }
         CityMenuItem[] menuItems = GetComponents<CityMenuItem>();
-        menuItems = System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(menuItems, (CityMenuItem x) => x.allowed));
-        RootMenu.instance.Show(menuItems, MenuWillBeLeftOnScreen(), base.transform.position, this);
+        menuItems = menuItems.Where(x => x.allowed).ToArray();
+        RootMenu.instance.Show(menuItems, MenuWillBeLeftOnScreen(), transform.position, this);
     }
 
     private bool MenuWillBeLeftOnScreen()
     {
-        return base.transform.position.x - base.transform.root.position.x > 0f;
+        return transform.position.x - transform.root.position.x > 0f;
     }
 
     public void ShowCityMap()
@@ -68,24 +71,24 @@ public class CityIcon : UnityEngine.MonoBehaviour, IMapPoint
         if (controlledCharacter.currentCity == data)
         {
             controlledCharacter.AttachIconTo(icon, LookingRightwards());
-            iconBackground.SetActive(value: true);
+            iconBackground.SetActive(true);
         }
         else
         {
-            iconBackground.SetActive(value: false);
+            iconBackground.SetActive(false);
         }
     }
 
     private bool LookingRightwards()
     {
-        return base.transform.localPosition.x < 0f;
+        return transform.localPosition.x < 0f;
     }
 
     private void ResetCharacterIcon()
     {
-        foreach (UnityEngine.Transform child in icon)
+        foreach (Transform child in icon)
         {
-            UnityEngine.Object.Destroy(child.gameObject);
+            Destroy(child.gameObject);
         }
     }
 }

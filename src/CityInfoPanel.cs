@@ -1,12 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+
 public class CityInfoPanel : MapInfoPanel
 {
-    public UnityEngine.UI.Text nameT;
+    public Text nameT;
 
-    public UnityEngine.UI.Text population;
+    public Text population;
 
-    public UnityEngine.UI.Text crimeLevel;
+    public Text crimeLevel;
 
-    public UnityEngine.UI.Image coatOfArms;
+    public Image coatOfArms;
 
     public CityRifeItemsRepresentation rifeRepresentation;
 

@@ -1,4 +1,6 @@
-public abstract class CityMenuItem : UnityEngine.MonoBehaviour, IMenuAcceptor
+using UnityEngine;
+
+public abstract class CityMenuItem : MonoBehaviour, IMenuAcceptor
 {
     public int _textId;
 

@@ -1,10 +1,14 @@
-public partial class IntToPic : UnityEngine.MonoBehaviour
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public partial class IntToPic : MonoBehaviour
 {
-    public UnityEngine.Color inactiveColor;
+    public Color inactiveColor;
 
-    public UnityEngine.Color activeColor;
+    public Color activeColor;
 
-    public System.Collections.Generic.List<UnityEngine.UI.Image> images;
+    public List<Image> images;
     
     public int val
     {
@@ -26,7 +30,7 @@ public partial class IntToPic : UnityEngine.MonoBehaviour
     private void Load(int number)
     {
         ResetColors();
-        int activeCount = UnityEngine.Mathf.Min(images.Count, number);
+        int activeCount = Mathf.Min(images.Count, number);
         for (int i = 0; i < activeCount; i++)
         {
             images[i].color = activeColor;
@@ -35,7 +39,7 @@ public partial class IntToPic : UnityEngine.MonoBehaviour
 
     private void ResetColors()
     {
-        foreach (UnityEngine.UI.Image image in images)
+        foreach (Image image in images)
         {
             image.color = inactiveColor;
         }

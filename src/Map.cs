@@ -1,16 +1,19 @@
-public class Map : UnityEngine.MonoBehaviour
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Map : MonoBehaviour
 {
     public PulloutPanel panel;
 
-    public UnityEngine.RectTransform worldMap;
+    public RectTransform worldMap;
 
-    public UnityEngine.UI.Button backButton;
+    public Button backButton;
 
-    public UnityEngine.UI.ScrollRect scrollRect;
+    public ScrollRect scrollRect;
 
-    public UnityEngine.RectTransform rectTransform => transform as UnityEngine.RectTransform;
+    public RectTransform rectTransform => transform as RectTransform;
 
-    public void Load(UnityEngine.RectTransform mapTransform)
+    public void Load(RectTransform mapTransform)
     {
         HideCurrentChild();
         rectTransform.sizeDelta = mapTransform.sizeDelta;
@@ -20,17 +23,17 @@ public class Map : UnityEngine.MonoBehaviour
         mapRect.AssignIcons();
     }
 
-    private void PullOutMap(UnityEngine.RectTransform mapTransform)
+    private void PullOutMap(RectTransform mapTransform)
     {
-        mapTransform.SetParent(base.transform, worldPositionStays: true);
-        mapTransform.anchoredPosition = UnityEngine.Vector2.zero;
+        mapTransform.SetParent(transform, worldPositionStays: true);
+        mapTransform.anchoredPosition = Vector2.zero;
     }
 
     [System.Obsolete]
-    public void Instantiate(UnityEngine.RectTransform mapTransform)
+    public void Instantiate(RectTransform mapTransform)
     {
-        UnityEngine.RectTransform copy = UnityEngine.Object.Instantiate(mapTransform, base.transform, true);
-        copy.anchoredPosition = UnityEngine.Vector2.zero;
+        RectTransform copy = Object.Instantiate(mapTransform, transform, true);
+        copy.anchoredPosition = Vector2.zero;
     }
 
     public void LoadWorldMap()
@@ -40,12 +43,12 @@ public class Map : UnityEngine.MonoBehaviour
 
     private void HideCurrentChild()
     {
-        if (base.transform.childCount == 0)
+        if (transform.childCount == 0)
         {
             return;
         }
-        UnityEngine.Transform child = base.transform.GetChild(0);
-        child.SetParent(base.transform.root, worldPositionStays: true);
+        Transform child = transform.GetChild(0);
+        child.SetParent(transform.root, worldPositionStays: true);
         PointPulloutPanel pulloutPanel = child.GetComponent<PointPulloutPanel>();
         if (pulloutPanel != null)
         {
@@ -60,7 +63,7 @@ public class Map : UnityEngine.MonoBehaviour
         backButton.interactable = backButtonInteractable;
     }
 
-    public void Show(UnityEngine.RectTransform map, bool backButtonInteractable = true)
+    public void Show(RectTransform map, bool backButtonInteractable = true)
     {
         Load(map);
         panel.PullOut();
@@ -81,11 +84,11 @@ public class Map : UnityEngine.MonoBehaviour
 
     private bool CurrentMapIsWorld()
     {
-        if (base.transform.childCount == 0)
+        if (transform.childCount == 0)
         {
             return false;
         }
-        UnityEngine.RectTransform currentMap = base.transform.GetChild(0) as UnityEngine.RectTransform;
+        RectTransform currentMap = transform.GetChild(0) as RectTransform;
         return currentMap == worldMap;
     }
 

@@ -1,4 +1,6 @@
-public class MapInfoPanel : UnityEngine.MonoBehaviour
+using UnityEngine;
+
+public class MapInfoPanel : MonoBehaviour
 {
     public PulloutPanel mapCurtain;
 

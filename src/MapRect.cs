@@ -1,18 +1,21 @@
-public class MapRect : UnityEngine.MonoBehaviour
+using UnityEngine;
+using UnityEngine.UI;
+
+public class MapRect : MonoBehaviour
 {
-    public void Snap(UnityEngine.UI.ScrollRect scrollRect, UnityEngine.RectTransform contentPanel)
+    public void Snap(ScrollRect scrollRect, RectTransform contentPanel)
     {
-        UnityEngine.Canvas.ForceUpdateCanvases();
-        UnityEngine.RectTransform target = Target();
+        Canvas.ForceUpdateCanvases();
+        RectTransform target = Target();
         if (target != null)
         {
             contentPanel.anchoredPosition = scrollRect.transform.InverseTransformPoint(contentPanel.position) - scrollRect.transform.InverseTransformPoint(target.position);
         }
     }
 
-    private UnityEngine.RectTransform Target()
+    private RectTransform Target()
     {
-        foreach (UnityEngine.Transform child in base.transform)
+        foreach (Transform child in transform)
         {
             IMapPoint point = child.GetComponent<IMapPoint>();
             if (point != null && point.central)
@@ -25,7 +28,7 @@ public class MapRect : UnityEngine.MonoBehaviour
 
     public void AssignIcons()
     {
-        foreach (UnityEngine.Transform child in base.transform)
+        foreach (Transform child in transform)
         {
             IMapPoint point = child.GetComponent<IMapPoint>();
             if (point != null)

@@ -1,6 +1,10 @@
-public sealed class RequirementRealization : UnityEngine.MonoBehaviour
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public sealed class RequirementRealization : MonoBehaviour
 {
-    public UnityEngine.UI.Text header;
+    public Text header;
 
     public MaterialIcon slotIconPrefab;
 
@@ -18,9 +22,9 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
 
     public int slotsCount => GetSlotsCount();
 
-    public void Set(System.Collections.Generic.IList<Item> allSelectedMaterials)
+    public void Set(IList<Item> allSelectedMaterials)
     {
-        System.Collections.Generic.IList<Item> prefabs = AppropriatePrefabs(allSelectedMaterials);
+        IList<Item> prefabs = AppropriatePrefabs(allSelectedMaterials);
         for (int i = 0; i < prefabs.Count; i++)
         {
             InstantiateIcon(prefabs[i], i, 0);
@@ -40,7 +44,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
     private int GetOverallCount()
     {
         int count = 0;
-        foreach (UnityEngine.Transform child in base.transform)
+        foreach (Transform child in transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (materialIcon != null)
@@ -54,7 +58,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
     private int GetSlotsCount()
     {
         int count = 0;
-        foreach (UnityEngine.Transform child in base.transform)
+        foreach (Transform child in transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (materialIcon != null)
@@ -65,9 +69,9 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         return count;
     }
 
-    private System.Collections.Generic.IList<Item> AppropriatePrefabs(System.Collections.Generic.IList<Item> allSelectedMaterials)
+    private IList<Item> AppropriatePrefabs(IList<Item> allSelectedMaterials)
     {
-        System.Collections.Generic.List<Item> prefabs = new System.Collections.Generic.List<Item>();
+        List<Item> prefabs = new List<Item>();
         foreach (Item material in allSelectedMaterials)
         {
             if (requirement.MaterialMatchesRequirement(material))
@@ -80,7 +84,7 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
 
     public void InstantiateIcon(Item item, int row, int column)
     {
-        MaterialIcon materialIcon = UnityEngine.Object.Instantiate(slotIconPrefab, base.transform, false);
+        MaterialIcon materialIcon = Instantiate(slotIconPrefab, transform, false);
         materialIcon.Load(item, GetComponent<ContainerUVCController>());
         materialIcon.SetPosition(row, column, header.rectTransform.sizeDelta.y - header.rectTransform.anchoredPosition.y);
         materialIcon.realization = this;
@@ -96,10 +100,10 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         return header.rectTransform.anchoredPosition.y - header.rectTransform.sizeDelta.y;
     }
 
-    public System.Collections.Generic.IList<MaterialIcon> GetActiveMaterials()
+    public IList<MaterialIcon> GetActiveMaterials()
     {
-        System.Collections.Generic.List<MaterialIcon> materials = new System.Collections.Generic.List<MaterialIcon>();
-        foreach (UnityEngine.Transform child in base.transform)
+        List<MaterialIcon> materials = new List<MaterialIcon>();
+        foreach (Transform child in transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (materialIcon != null && materialIcon.count != 0)
@@ -110,10 +114,10 @@ public sealed class RequirementRealization : UnityEngine.MonoBehaviour
         return materials;
     }
 
-    public System.Collections.Generic.IList<MaterialIcon> GetAllMaterials()
+    public IList<MaterialIcon> GetAllMaterials()
     {
-        System.Collections.Generic.List<MaterialIcon> materials = new System.Collections.Generic.List<MaterialIcon>();
-        foreach (UnityEngine.Transform child in base.transform)
+        List<MaterialIcon> materials = new List<MaterialIcon>();
+        foreach (Transform child in transform)
         {
             MaterialIcon materialIcon = child.GetComponent<MaterialIcon>();
             if (materialIcon != null)

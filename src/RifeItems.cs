@@ -1,10 +1,12 @@
+using System.Collections.Generic;
+
 [System.Serializable]
 public class RifeItems
 {
-    public System.Collections.Generic.List<Item> items;
+    public List<Item> items;
 
     public Item GetRandomRifeItem()
     {
-        return IListExtentions.Random(items);
+        return items.Random();
     }
 }

@@ -1,8 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
 public class RoomInfo : MapInfoPanel
 {
-    public UnityEngine.UI.Text cost;
+    public Text cost;
 
-    public UnityEngine.UI.Text dayTax;
+    public Text dayTax;
 
     public IntToPic wealth;
 
@@ -10,7 +13,7 @@ public class RoomInfo : MapInfoPanel
 
     public TextFinder buttonText;
 
-    public UnityEngine.UI.Button button;
+    public Button button;
     
     private Room currentRoom;
 
@@ -26,11 +29,11 @@ public class RoomInfo : MapInfoPanel
         cost.text = room.cost.ToString();
         if (MatchesCostCondition(room) || room.owner == Character.controlledCharacter)
         {
-            cost.color = UnityEngine.Color.white;
+            cost.color = Color.white;
         }
         else
         {
-            cost.color = UnityEngine.Color.red;
+            cost.color = Color.red;
         }
         dayTax.text = room.dayTax.ToString();
         wealth.val = room.wealth;

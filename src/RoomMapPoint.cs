@@ -1,10 +1,12 @@
-public class RoomMapPoint : UnityEngine.MonoBehaviour, IMapPoint
+using UnityEngine;
+
+public class RoomMapPoint : MonoBehaviour, IMapPoint
 {
     public Room room;
 
-    public UnityEngine.Transform icon;
+    public Transform icon;
 
-    public UnityEngine.GameObject iconBackground;
+    public GameObject iconBackground;
 
     public bool central
     {
@@ -18,7 +20,7 @@ public class RoomMapPoint : UnityEngine.MonoBehaviour, IMapPoint
         }
     }
 
-    public UnityEngine.RectTransform rectTransform => transform as UnityEngine.RectTransform;
+    public RectTransform rectTransform => transform as RectTransform;
 
     public void AssignIcon()
     {
@@ -26,22 +28,22 @@ public class RoomMapPoint : UnityEngine.MonoBehaviour, IMapPoint
         if (controlledCharacter.currentRoom == room)
         {
             controlledCharacter.AttachIconTo(icon, LookingRightwards());
-            iconBackground.SetActive(value: true);
+            iconBackground.SetActive(true);
         }
         else if (room.owner == controlledCharacter)
         {
             controlledCharacter.AttachIconTo(icon, LookingRightwards(), isSelfIcon: true);
-            iconBackground.SetActive(value: true);
+            iconBackground.SetActive(true);
         }
         else
         {
-            iconBackground.SetActive(value: false);
+            iconBackground.SetActive(false);
         }
     }
 
     private bool LookingRightwards()
     {
-        return base.transform.localPosition.x < 0f;
+        return transform.localPosition.x < 0f;
     }
 
     public void LoadToInfo()

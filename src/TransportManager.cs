@@ -1,16 +1,20 @@
-public class TransportManager : UnityEngine.MonoBehaviour, IMonoSerializable, IConnectedToMono
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+public class TransportManager : MonoBehaviour, IMonoSerializable, IConnectedToMono
 {
     public static TransportManager instance;
 
-    private System.Collections.Generic.IList<TransportRoomExt> allTransportRooms;
+    private IList<TransportRoomExt> allTransportRooms;
 
     public Container drayPrefab;
 
     public Container shipPrefab;
 
-    public UnityEngine.Vector3 morningLightHSB;
+    public Vector3 morningLightHSB;
 
-    public UnityEngine.Vector3 eveningLightHSB;
+    public Vector3 eveningLightHSB;
 
     [HashReference]
     private TransportRoomExt currentTransportRoom;
@@ -55,12 +59,12 @@ public class TransportManager : UnityEngine.MonoBehaviour, IMonoSerializable, IC
 
     public TransportRoomExt TransportRoomFor(CityData city1, CityData city2)
     {
-        return System.Linq.Enumerable.FirstOrDefault(allTransportRooms, (TransportRoomExt x) => x.MatchesFor(city1, city2));
+        return allTransportRooms.FirstOrDefault(x => x.MatchesFor(city1, city2));
     }
 
-    private System.Collections.Generic.IList<TransportRoomExt> FindAllTransportRooms()
+    private IList<TransportRoomExt> FindAllTransportRooms()
     {
-        return (TransportRoomExt[])UnityEngine.Object.FindObjectsOfType(typeof(TransportRoomExt));
+        return (TransportRoomExt[])FindObjectsOfType(typeof(TransportRoomExt));
     }
 
     public void StartTravelling(TransportRoomExt transportRoom, bool road)
@@ -78,7 +82,7 @@ public class TransportManager : UnityEngine.MonoBehaviour, IMonoSerializable, IC
         Character controlledCharacter = Character.controlledCharacter;
         if (controlledCharacter.vehicle == null)
         {
-            controlledCharacter.vehicle = UnityEngine.Object.Instantiate(container);
+            controlledCharacter.vehicle = Instantiate(container);
             controlledCharacter.SetVehicleButton();
         }
         else if (!HaveSameCharacteristics(controlledCharacter.vehicle, container))
@@ -111,7 +115,7 @@ public class TransportManager : UnityEngine.MonoBehaviour, IMonoSerializable, IC
     
     public void FormHash()
     {
-        hash = base.GetInstanceID();
+        hash = GetInstanceID();
     }
 
     public IMonoMemento GetState()

@@ -1,4 +1,7 @@
-public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, IConnectedToMono
+using System.Collections.Generic;
+using UnityEngine;
+
+public sealed class Workshop : MonoBehaviour, IMonoSerializable, IConnectedToMono
 {
     [HashReference]
     public Room room;
@@ -9,13 +12,13 @@ public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
 
     public MaterialAttribute[] productAttributes;
 
-    public UnityEngine.Sprite background;
+    public Sprite background;
 
-    public UnityEngine.Sprite background_left;
+    public Sprite background_left;
 
-    public UnityEngine.Sprite background_right;
+    public Sprite background_right;
 
-    public System.Collections.Generic.List<SkillData> requiredSkills;
+    public List<SkillData> requiredSkills;
 
     private ContainerUVCController materialsPanelController;
 
@@ -40,11 +43,11 @@ public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
 
     public Character owner => room.owner;
 
-    public System.Collections.Generic.IList<Item> materialItems => initializer.materialItems;
+    public IList<Item> materialItems => initializer.materialItems;
 
-    public System.Collections.Generic.IList<Item> productItems => initializer.productItems;
+    public IList<Item> productItems => initializer.productItems;
 
-    public System.Collections.Generic.IList<Item> selectedMaterials => FindSelectedMaterials(materialsPanelController);
+    public IList<Item> selectedMaterials => FindSelectedMaterials(materialsPanelController);
 
     public Item billet => billetManager.billet;
 
@@ -96,7 +99,7 @@ public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
     {
         foreach (Item productItem in productItems)
         {
-            UnityEngine.Object.Destroy(productItem.gameObject);
+            Destroy(productItem.gameObject);
         }
     }
 
@@ -116,10 +119,10 @@ public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
         AllWorkshops.instance.UpdateWarningIcons();
     }
 
-    private System.Collections.Generic.IList<Item> FindSelectedMaterials(ContainerUVCController panel)
+    private IList<Item> FindSelectedMaterials(ContainerUVCController panel)
     {
-        System.Collections.Generic.List<Item> selected = new System.Collections.Generic.List<Item>();
-        foreach (UnityEngine.Transform child in panel.transform)
+        List<Item> selected = new List<Item>();
+        foreach (Transform child in panel.transform)
         {
             SlotIcon slotIcon = child.GetComponent<SlotIcon>();
             if (slotIcon.selected)
@@ -181,7 +184,7 @@ public sealed class Workshop : UnityEngine.MonoBehaviour, IMonoSerializable, ICo
     
     public void FormHash()
     {
-        hash = base.GetInstanceID();
+        hash = GetInstanceID();
     }
 
     public IMonoMemento GetState()

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 public sealed class WorkshopInitializer
 {
     private Workshop workshop;
@@ -6,13 +9,13 @@ public sealed class WorkshopInitializer
 
     private FilterCraftable craftableFilter = new FilterCraftable();
 
-    public System.Collections.Generic.IList<Item> materialItems
+    public IList<Item> materialItems
     {
         get;
         set;
     }
 
-    public System.Collections.Generic.IList<Item> productItems
+    public IList<Item> productItems
     {
         get;
         set;
@@ -28,21 +31,21 @@ public sealed class WorkshopInitializer
     
     public void LoadAllMaterialsAndAvailableProducts()
     {
-        System.Collections.Generic.IList<Item> stationaryItems = System.Linq.Enumerable.ToList(room.GetItemsFromStationaryContainers());
-        System.Collections.Generic.List<Item> materials = System.Linq.Enumerable.ToList(FindAvailableItems(stationaryItems, workshop.materialsTypes));
-        materials.RemoveAll((Item x) => x.owner != workshop.owner);
+        IList<Item> stationaryItems = room.GetItemsFromStationaryContainers().ToList();
+        List<Item> materials = FindAvailableItems(stationaryItems, workshop.materialsTypes).ToList();
+        materials.RemoveAll(x => x.owner != workshop.owner);
         materialItems = materials;
         InstantiateAndCreateProducts();
     }
 
     private void InstantiateAndCreateProducts()
     {
-        System.Collections.Generic.IList<Item> original = PrefabsInstantiator.itemPrefabs;
+        IList<Item> original = PrefabsInstantiator.itemPrefabs;
         original = FindAvailableItems(original, workshop.productsTypes, workshop.productAttributes, craft: true);
         productItems = PrefabsInstantiator.Instantiate(original);
     }
 
-    private System.Collections.Generic.IList<Item> FindAvailableItems(System.Collections.Generic.IList<Item> original, ItemType[] types, MaterialAttribute[] attributes = null, bool craft = false)
+    private IList<Item> FindAvailableItems(IList<Item> original, ItemType[] types, MaterialAttribute[] attributes = null, bool craft = false)
     {
         typesFilter.types = types;
         typesFilter.attributes = attributes;
